@@ -142,7 +142,7 @@ namespace UnityEngine
         {
             Input.NextFrame();
             Time.now += Time.timeScale / 60.0;
-            var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
+            var live = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (var behaviour in live)
             {
                 if (behaviour.started || behaviour.gameObject.destroyed) continue;
