@@ -14,7 +14,7 @@ public class Explode : MonoBehaviour
     public GameController gameController;
     public AudioSource impactSource;
 
-    private float temp;
+    private float torque;
 
     // Start is called before the first frame update
     void Start()
@@ -39,15 +39,15 @@ public class Explode : MonoBehaviour
                     
                         // A fixed push is applied here. The other button uses a random scale from
                         // 0 to torqForce*randRange, for example 0 to 0.4 with the defaults.
-                        temp = torqForce;
-                        rb.AddTorque(temp);
-                        Debug.Log((temp));
+                        torque = torqForce;
+                        rb.AddTorque(torque);
+                        Debug.Log(torque);
                     }
                     else if (Input.GetButtonDown("Fire2"))
                     {
-                        temp = -torqForce * (randRange * Random.value);
-                        rb.AddTorque(temp);
-                        Debug.Log((temp));
+                        torque = -torqForce * (randRange * Random.value);
+                        rb.AddTorque(torque);
+                        Debug.Log(torque);
                     }
                 }
             else
@@ -55,16 +55,16 @@ public class Explode : MonoBehaviour
 
                     if (Input.GetButtonDown("Fire1"))
                     {
-                        temp = torqForce * (randRange * Random.value);
-                        rb.AddTorque(temp);
-                        Debug.Log((temp));
+                        torque = torqForce * (randRange * Random.value);
+                        rb.AddTorque(torque);
+                        Debug.Log(torque);
                     }
                     else if (Input.GetButtonDown("Fire2"))
                     {
                     
-                        temp = -torqForce;
-                        rb.AddTorque(temp);
-                        Debug.Log((temp));
+                        torque = -torqForce;
+                        rb.AddTorque(torque);
+                        Debug.Log(torque);
                     }
                 }   
         }              
