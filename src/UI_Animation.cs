@@ -161,14 +161,9 @@ public class UI_Animation : MonoBehaviour
     IEnumerator LoadDesignatedScene(string sceneName)
     {
         //Loading the selected scene
-        AsyncOperation asyncLoad = SceneManager.LoadSceneAsync(sceneName);
+        SceneManager.LoadSceneAsync(sceneName);
         Debug.Log(this.name);
 
-        bool isSelected = true;
-
-        if (isSelected == true)
-        {
-            yield return new WaitForSeconds(0.25f);
-        }
+        yield return new WaitForSeconds(0.25f);
     }
 }

@@ -140,10 +140,6 @@ namespace UnityEngine.SceneManagement
             sceneLoaded?.Invoke(active, LoadSceneMode.Single);
         }
 
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            LoadScene(sceneName);
-            return new AsyncOperation();
-        }
+        public static void LoadSceneAsync(string sceneName) => LoadScene(sceneName);
     }
 }

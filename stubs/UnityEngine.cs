@@ -188,8 +188,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
-    public class AsyncOperation { }
-
     public static class Time
     {
         internal static double now;
