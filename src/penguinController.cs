@@ -20,7 +20,7 @@ public class penguinController : MonoBehaviour
     void Update()
     {
         //checks if the platform rotates by a certain value to trigger prompt
-        if(Platform.transform.localRotation.eulerAngles.z >= 15 && Platform.transform.localRotation.eulerAngles.z <= 355)
+        if(Platform.transform.localRotation.eulerAngles.z >= 15 && Platform.transform.localRotation.eulerAngles.z <= 345)
         {
             gameObject.GetComponent<Animator>().SetBool("isPanics", true);
         }
