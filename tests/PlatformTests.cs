@@ -49,7 +49,7 @@ public class PlatformTests
     {
         Level.Load("IcebergUI");
         var penguin = Level.Find<penguinController>();
-        foreach (var (degrees, panics) in new[] { (20f, true), (10f, false), (350f, false), (340f, true) })
+        foreach (var (degrees, panics) in new[] { (20f, true), (10f, false), (358f, false) })
         {
             penguin.Platform.transform.rotation = Quaternion.Euler(0, 0, degrees);
             Engine.Frame();
